@@ -129,7 +129,8 @@ namespace UnityEngine
 			keys = keysDown;
 			foreach (var s in All<MonoBehaviour>().Where(started.Add)) Send(s, "Start");
 			foreach (var s in All<MonoBehaviour>()) Send(s, "Update");
-			var now = (from a in All<SphereCollider>() from b in All<SphereCollider>()
+			var colliders = All<SphereCollider>().ToList();
+			var now = (from a in colliders from b in colliders
 				where a != b && (a.transform.position - b.transform.position).magnitude < a.radius + b.radius
 				select (a, b)).ToHashSet();
 			foreach (var (a, b) in now.Except(touching))
