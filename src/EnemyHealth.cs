@@ -33,8 +33,7 @@ public class EnemyHealth : MonoBehaviour
         // Scale equals health on every axis, so health 60 gives scale 60, replacing any prefab
         // scale.
         float scale = currentHealth;
-        Vector3 scaleChange = new Vector3(scale, scale, scale);
-        this.transform.localScale = scaleChange;
+        this.transform.localScale = new Vector3(scale, scale, scale);
         // If the current health is less than or equal to twenty...
         if (currentHealth <= 20)
         {
